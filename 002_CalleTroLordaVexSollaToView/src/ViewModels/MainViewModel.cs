@@ -142,6 +142,7 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels
             set
             {
                 config = value;
+                ActualizationViewModel.Configuration = value;
                 InitViewModels();
 
                 NotifyOfPropertyChange("Configuration");
