@@ -18,6 +18,8 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels
     using Application = System.Windows.Application;
     using MessageBox = Xceed.Wpf.Toolkit.MessageBox;
     using ProgressBarStyle = Ookii.Dialogs.Wpf.ProgressBarStyle;
+    using TaskDialog = Ookii.Dialogs.Wpf.TaskDialog;
+    using TaskDialogButton = Ookii.Dialogs.Wpf.TaskDialogButton;
 
     /// <summary>
     /// Root view model for the main window. It owns the loaded configuration, the device handle and
