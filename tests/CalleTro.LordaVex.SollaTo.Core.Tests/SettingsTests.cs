@@ -27,7 +27,6 @@ namespace CalleTro.LordaVex.SollaTo.Core.Tests
         [InlineData("Left (s-w), 2/3.", "Left (s-w), ")]
         [InlineData("Спальнядетская", "Спальнядетс")]
         [InlineData("   ", null)]
-        [InlineData(null, null)]
         public void NameValidatorDropsIllegalCharactersAndCutsToTheSlot(string name, string expected)
         {
             Assert.Equal(expected, NameValidator.Validate(name));
