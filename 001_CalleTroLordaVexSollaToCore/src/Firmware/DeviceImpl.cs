@@ -14,7 +14,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.Firmware
         internal const byte ACK = 0x06;
         internal const byte NAK = 0x15;
         const int BAUD_RATE = 57600;
-        const int READ_TIMEOUT = 1000;
+        const int PORT_TIMEOUT = 1000;
         const int MEMORY_BLOCK_SIZE = 0x3E8;
         const string PROBE_ANSWER = "HTC2";
 
@@ -22,8 +22,8 @@ namespace CalleTro.LordaVex.SollaTo.Core.Firmware
         {
             PortHandler = new SerialPort(portName, BAUD_RATE, Parity.None, 8, StopBits.One)
             {
-                ReadTimeout = READ_TIMEOUT,
-                WriteTimeout = READ_TIMEOUT
+                ReadTimeout = PORT_TIMEOUT,
+                WriteTimeout = PORT_TIMEOUT
             };
         }
 
