@@ -58,12 +58,12 @@ namespace CalleTro.LordaVex.SollaTo.Core.Firmware
                     DeviceImpl.Request(device.PortHandler, (byte)'F', DeviceImpl.Fields(offset, page), 0);
                     UpdateProgress?.Invoke(100.0 * (offset + page.Length) / binary.Length);
                 }
-                DeviceImpl.Request(device.PortHandler, (byte)'A', new byte[0], 0);
             }
             finally
             {
                 device.Close();
             }
+            EnterApplicationMode();
         }
 
         private void SwitchMode(byte command, string message)
