@@ -12,6 +12,7 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels.Settings
     using Core.Firmware;
     using Core.Resources;
     using Core.Settings;
+    using Core.Settings.Locations;
     using Ookii.Dialogs.Wpf;
     using MessageBox = Xceed.Wpf.Toolkit.MessageBox;
 
@@ -94,9 +95,11 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels.Settings
                         // The back reference from the settings to the configuration is set again
                         // after reading, so it points to the new instance.
                         htc2Configuration.HtcSettings.HTC2Configuration = htc2Configuration;
-                        // Assigning Language to itself runs its setter, so any side effects of the
-                        // setter happen for the loaded value.
-                        htc2Configuration.HtcSettings.Language = htc2Configuration.HtcSettings.Language;
+                        // The reader makes new Language and City objects, which the settings combo
+                        // boxes do not find in their lists; the lists' own objects are put in their
+                        // place by id. Assigning Language runs its setter for the loaded value.
+                        htc2Configuration.HtcSettings.Language = Language.GetById(htc2Configuration.HtcSettings.Language.Id);
+                        htc2Configuration.HtcSettings.Location.City = City.GetById(htc2Configuration.HtcSettings.Location.City.Id);
                         mainViewModel.Configuration = htc2Configuration;
                         // A loaded file differs from the device contents, so it is marked as
                         // unsaved to the remote.
