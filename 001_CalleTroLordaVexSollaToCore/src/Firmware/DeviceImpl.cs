@@ -15,7 +15,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.Firmware
         internal const byte NAK = 0x15;
         const int BAUD_RATE = 57600;
         const int PORT_TIMEOUT = 1000;
-        const int MEMORY_BLOCK_SIZE = 0x3E8;
+        internal const int MEMORY_BLOCK_SIZE = 0x3E8;
         const string PROBE_ANSWER = "HTC2";
 
         public DeviceImpl(string portName)

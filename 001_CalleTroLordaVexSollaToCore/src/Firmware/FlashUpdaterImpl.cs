@@ -8,8 +8,6 @@ namespace CalleTro.LordaVex.SollaTo.Core.Firmware
     /// </summary>
     public class FlashUpdaterImpl : IUpdater<FlashBinary>
     {
-        const int BLOCK_SIZE = 0x3E8;
-
         private readonly IDevice device;
 
         public FlashUpdaterImpl(IDevice device)
@@ -24,9 +22,9 @@ namespace CalleTro.LordaVex.SollaTo.Core.Firmware
             device.Open();
             try
             {
-                for (int offset = 0; offset < binary.Length; offset += BLOCK_SIZE)
+                for (int offset = 0; offset < binary.Length; offset += DeviceImpl.MEMORY_BLOCK_SIZE)
                 {
-                    byte[] block = binary.Data.Skip(offset).Take(BLOCK_SIZE).ToArray();
+                    byte[] block = binary.Data.Skip(offset).Take(DeviceImpl.MEMORY_BLOCK_SIZE).ToArray();
                     device.EraseMemoryBlock(binary.ApiStartAddress + offset);
                     device.WriteMemoryBlock(binary.ApiStartAddress + offset, block);
                     UpdateProgress?.Invoke(100.0 * (offset + block.Length) / binary.Length);
