@@ -33,6 +33,14 @@ namespace CalleTro.LordaVex.SollaTo.Core.Tests
         }
 
         [Fact]
+        public void DublinLiesWestOfGreenwichOnLondonTime()
+        {
+            City dublin = City.Cities.First(c => c.Name == "Dublin");
+            Assert.Equal(-6, dublin.Longitude);
+            Assert.Same(City.Cities.First(c => c.Name == "London").TimeZoneInfo, dublin.TimeZoneInfo);
+        }
+
+        [Fact]
         public void ConfigurationSurvivesTheSettingsFile()
         {
             var conf = new HTC2Configuration();

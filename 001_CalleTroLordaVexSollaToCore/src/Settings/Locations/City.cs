@@ -110,7 +110,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.Settings.Locations
 				new City(1, "Berlin", 53, 13, europeWestern),
 				new City(2, "Bruxelles", 51, 4, europeWestern),
 				new City(3, "Budapest", 47, 19, europeWestern),
-				new City(4, "Dublin", 53, 6, europeWestern),
+				new City(4, "Dublin", 53, -6, gmtStandard),
 				new City(5, "Київ", 50, 31, europeEastern),
 				new City(6, "London", 52, 0, gmtStandard),
 				new City(7, "Madrid", 40, -4, europeWestern),
