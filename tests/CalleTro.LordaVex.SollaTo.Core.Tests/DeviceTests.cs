@@ -73,6 +73,21 @@ namespace CalleTro.LordaVex.SollaTo.Core.Tests
             }
         }
 
+        [Fact]
+        public void NameLongerThanItsSlotLeavesTheNextChannelAlone()
+        {
+            using (var standIn = new DeviceStandIn("1.2.3.2.4"))
+            {
+                HTC2Configuration sent = Configuration();
+                sent.Channels[7].Name = "Garage and the workshop door";
+                Converter(new DeviceManagerImpl().GetHTC2Device(standIn.PortName)).SaveToDevice(sent);
+                HTC2Configuration read = Converter(new DeviceManagerImpl().GetHTC2Device(standIn.PortName)).LoadFromDevice();
+
+                Assert.Equal("Garage and the workshop ", read.Channels[7].Name);
+                Assert.True(read.Channels[8].HasDefaultName);
+            }
+        }
+
         internal static void AssertSameConfiguration(HTC2Configuration sent, HTC2Configuration read)
         {
             Assert.Equal(sent.Channels, read.Channels);

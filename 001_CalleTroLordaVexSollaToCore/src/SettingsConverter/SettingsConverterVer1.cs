@@ -113,14 +113,14 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 			// Unwritten bytes stay 0xFF, which the reader takes as "no custom name" for that slot.
 			byte[] output = Enumerable.Repeat<byte>(0xFF, 0x3E8).ToArray();
 
-			// Each slot is 24 bytes; a default name leaves the slot at 0xFF. The name plus its
-			// terminator must fit 24 UTF-8 bytes or it runs into the next slot.
+			// Each slot is 24 bytes; a default name leaves the slot at 0xFF. A name whose UTF-8
+			// bytes and terminator do not fit is cut at the slot's end, without the terminator.
 			Action<int, Unit> WriteName = (address, unit) =>
 			{
 				if (!unit.HasDefaultName)
 				{
 					var nameBytes = Encoding.UTF8.GetBytes(unit.Name + '\0');
-					Array.Copy(nameBytes, 0, output, address, nameBytes.Length);
+					Array.Copy(nameBytes, 0, output, address, Math.Min(nameBytes.Length, 0x18));
 				}
 			};
 
@@ -218,8 +218,8 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 				binaryWriter.Write((SByte)settings.AstroAdjustDown);
 
 				// long / lat
-				binaryWriter.Write((UInt16)location.Longitude);
-				binaryWriter.Write((UInt16)location.Latitude);
+				binaryWriter.Write((Int16)location.Longitude);
+				binaryWriter.Write((Int16)location.Latitude);
 
 				//time zone
 				TimeSpan zoneOffset = location.TimeZoneInfo.BaseUtcOffset;
