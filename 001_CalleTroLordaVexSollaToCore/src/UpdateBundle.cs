@@ -21,7 +21,7 @@ namespace CalleTro.LordaVex.SollaTo.Core
         /// </summary>
         public UpdateBundle(string path)
         {
-            var zip = ZipFile.OpenRead(path);
+            using var zip = ZipFile.OpenRead(path);
             XPathNavigator htc2firmware = null;
 
             // Read title and version of firmware.
@@ -66,10 +66,6 @@ namespace CalleTro.LordaVex.SollaTo.Core
                     FirmwareBinary = new FirmwareBinary(memory.ToArray());
                 }
             }
-
-
-            // The archive is only closed here, so an exception above leaves it open.
-            zip.Dispose();
         }
     }
 }
