@@ -249,6 +249,11 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels
             worker.RunWorkerCompleted += (o, ea) =>
             {
                 BusyIndicatorActive = false;
+                if (ea.Error != null)
+                {
+                    MessageBox.Show(ea.Error.Message, Translations.SavingSettings, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 HasSettingsChanged = false;
             };
 
@@ -302,8 +307,14 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels
                     Device.Open();
                     // The version is read first because it selects which settings converter is
                     // used to load the configuration.
-                    softVersion = Device.GetVersion();
-                    Device.Close();
+                    try
+                    {
+                        softVersion = Device.GetVersion();
+                    }
+                    finally
+                    {
+                        Device.Close();
+                    }
 
                     if (dialog != null)
                     {
@@ -339,11 +350,9 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels
 
                     if (result == repeatDetection)
                     {
-                        // Retry starts detection again from a background worker, and DetectDevice
-                        // then shows a new progress dialog.
-                        var ds = new BackgroundWorker();
-                        ds.DoWork += ((obj, e) => DetectDevice());
-                        ds.RunWorkerAsync();
+                        // Retry starts detection again here on the UI thread; DetectDevice shows a
+                        // new progress dialog, which runs the detection in its own worker.
+                        DetectDevice();
                     }
                     else if(result == runRecoveryWizard)
                     {
@@ -390,7 +399,15 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels
                     SettingsConverterFactory.Create(Device, ActualSoftwareVersion).LoadFromDevice();
                 worker.RunWorkerCompleted += (o, ea) =>
                 {
-                    Configuration = conf;
+                    if (ea.Error != null)
+                    {
+                        MessageBox.Show(ea.Error.Message, Translations.LoadingSettings, MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
+                    else
+                    {
+                        Configuration = conf;
+                        HasSettingsChanged = false;
+                    }
                     BusyIndicatorActive = false;
                 };
                 worker.RunWorkerAsync();
