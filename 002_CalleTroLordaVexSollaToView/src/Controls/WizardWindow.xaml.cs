@@ -288,7 +288,7 @@ namespace CalleTro.LordaVex.SollaTo.View.Controls
                     }
                     else
                     {
-                        FailurePage.Description = Translations.WizardRecoveryFailureDescription;
+                        FailurePage.Description = Translations.WizardFailureDescription;
                     }
                     FailureDescriptionTextBlock.Text = Translations.ErrorDetails + "\n\n" + programmingErrorMsg;
                     return;
