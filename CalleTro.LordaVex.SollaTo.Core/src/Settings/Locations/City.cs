@@ -21,11 +21,11 @@ namespace CalleTro.LordaVex.SollaTo.Core.Settings.Locations
 			Cities = GetCities().AsReadOnly();
 		}
 
-		private City(int id, string name, double lat, double log, TimeZoneInfo tz)
+		private City(int id, string name, double lat, double lon, TimeZoneInfo tz)
 		{
 			Id = id;
 			Name = name;
-			Longitude = log;
+			Longitude = lon;
 			Latitude = lat;
 			TimeZoneInfo = tz;
 		}

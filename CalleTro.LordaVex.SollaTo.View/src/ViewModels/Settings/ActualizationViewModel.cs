@@ -143,7 +143,7 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels.Settings
         /// <summary>
         /// Languages offered in the UI.
         /// </summary>
-        public static IEnumerable<CultureInfo> AvaiableCultures = new[]
+        public static IEnumerable<CultureInfo> AvailableCultures = new[]
         {
             CultureInfo.GetCultureInfo("pl-PL"),
             CultureInfo.GetCultureInfo("en-US"),

@@ -85,9 +85,9 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels.Settings
         public IObservableCollection<ChannelViewModel> Channels { get; set; }
 
         /// <summary>
-        /// Despite the name, this reads and writes the daily plan's UpHour.
+        /// Reads and writes the daily plan's UpHour.
         /// </summary>
-        public DateTime WeeklyUpHour
+        public DateTime DailyUpHour
         {
             get { return group.DailyModePlan.UpHour; }
             set
@@ -95,7 +95,7 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels.Settings
                 // Up and down may never be equal. A clash is pushed one minute further in the
                 // direction of travel: old up 07:00, down 08:00, new value 08:00 stores 08:01;
                 // coming down from 09:00 to 08:00 stores 07:59.
-                if (value == WeeklyDownHour)
+                if (value == DailyDownHour)
                 {
                     if (value > group.DailyModePlan.UpHour)
                     {
@@ -117,14 +117,14 @@ namespace CalleTro.LordaVex.SollaTo.View.ViewModels.Settings
         }
 
         /// <summary>
-        /// Same rule as WeeklyUpHour, mirrored onto the daily plan's DownHour.
+        /// Same rule as DailyUpHour, mirrored onto the daily plan's DownHour.
         /// </summary>
-        public DateTime WeeklyDownHour
+        public DateTime DailyDownHour
         {
             get { return group.DailyModePlan.DownHour; }
             set
             {
-                if (value == WeeklyUpHour)
+                if (value == DailyUpHour)
                 {
                     if (value > group.DailyModePlan.DownHour)
                     {
