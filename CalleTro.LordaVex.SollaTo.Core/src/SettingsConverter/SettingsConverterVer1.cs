@@ -7,7 +7,6 @@ using System.Text;
 using CalleTro.LordaVex.SollaTo.Core.Firmware;
 using CalleTro.LordaVex.SollaTo.Core.Settings;
 using CalleTro.LordaVex.SollaTo.Core.Settings.Locations;
-using Enumerable = System.Linq.Enumerable;
 
 namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 {
@@ -65,8 +64,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 				byte[] cfgData = device.ReadMemoryBlock(CONFIG_STRUCT_FLASH_ADDR);
 				byte[] namesData = device.ReadMemoryBlock(FIRST_SECTOR_ADDR);
 
-				HTC2Configuration conf = FillConfiguration(cfgData, namesData);
-				return conf;
+				return FillConfiguration(cfgData, namesData);
 			}
 			catch (Exception ex)
 			{
@@ -158,9 +156,9 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 					byte mode = 0;
 					// Exactly one of the daily and weekly bits is set, since the reader rejects a
 					// mode byte with both.
-					mode |= (byte)(group.IsDailyModeActive ? 0x01 : 0x02);
-					mode |= (byte)(group.IsAutoActive ? 0x04 : 0x00);
-					mode |= (byte)(group.IsAstroActive ? 0x08 : 0x00);
+					mode |= (byte)(group.IsDailyModeActive ? DAILY_MASK : WEEKLY_MASK);
+					mode |= (byte)(group.IsAutoActive ? AUTO_MASK : 0x00);
+					mode |= (byte)(group.IsAstroActive ? ASTRO_MASK : 0x00);
 
 					binaryWriter.Write(mode);
 
@@ -307,13 +305,13 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 					return result;
 				};
 
-				for (int i = 0; i < 24; i++)
+				for (int i = 0; i < HTC2Configuration.CHANNEL_COUNT; i++)
 				{
 					string name = GetName(0x18 * i);
 					output.Channels[i] = new Channel(i, name);
 				}
 
-				for (int i = 0; i < 12; i++)
+				for (int i = 0; i < HTC2Configuration.GROUP_COUNT; i++)
 				{
 					string name = GetName((0x18 + i) * 0x18);
 					Group group = new Group(i, name);
@@ -321,19 +319,19 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 					//read every group
 					byte mode = reader.ReadByte();
 					// Bit 0 marks daily mode; when it is clear the group counts as weekly.
-					if ((mode & 1) > 0)
+					if ((mode & DAILY_MASK) > 0)
 					{
 						group.IsDailyModeActive = true;
-						if ((mode & 2) > 0)
+						if ((mode & WEEKLY_MASK) > 0)
 						{
 							throw new Exception("both daily and weekly mode active");
 						}
 					}
-					if ((mode & 4) > 0)
+					if ((mode & AUTO_MASK) > 0)
 					{
 						group.IsAutoActive = true;
 					}
-					if ((mode & 8) > 0)
+					if ((mode & ASTRO_MASK) > 0)
 					{
 						group.IsAstroActive = true;
 					}
@@ -350,7 +348,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 								byte min = reader.ReadByte();
 								// Only hour and minute matter; the date part is fixed at year 1.
 								// Hours above 23 or minutes above 59 throw here.
-								arr[j] = new DateTime(1, 1, 1, (int)hour, (int)min, 0);
+								arr[j] = new DateTime(1, 1, 1, hour, min, 0);
 							}
 						};
 
@@ -383,7 +381,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 					//fetch channel bitmask
 					uint activeChannels = reader.ReadUInt32();
 					List<Channel> list = new List<Channel>();
-					for (int j = 0; j < 24; j++)
+					for (int j = 0; j < HTC2Configuration.CHANNEL_COUNT; j++)
 					{
 						if ((activeChannels & (uint)(1 << j)) > 0)
 						{
@@ -473,7 +471,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.SettingsConverter
 				output.HtcSettings.IsManualReportEnabled = reader.ReadBoolean();
 
 				//two-way info
-				for (int i = 0; i < 24; i++)
+				for (int i = 0; i < HTC2Configuration.CHANNEL_COUNT; i++)
 				{
 					output.Channels[i].IsTwoWay = reader.ReadBoolean();
 				}

@@ -104,7 +104,7 @@ namespace CalleTro.LordaVex.SollaTo.Core.Settings.Locations
 		private static List<City> GetCities()
 		{
 			// Constructor order is latitude then longitude, so e.g. Berlin is lat 53, long 13.
-			List<City> cities = new List<City> 
+			return new List<City> 
 			{ 
 				new City(0, "Amsterdam", 52, 5, europeWestern),
 				new City(1, "Berlin", 53, 13, europeWestern),
@@ -123,8 +123,6 @@ namespace CalleTro.LordaVex.SollaTo.Core.Settings.Locations
 				new City(14, "Warszawa", 52, 21, europeWestern),
 				new City(15, "Wien", 48, 16, europeWestern)
 			};
-
-			return cities;
 		}
 
 		/// <summary>
